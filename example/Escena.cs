@@ -66,12 +66,13 @@ public class Escena
         if (partes[0] == "pause" || partes[0] == "resume") VuforiaARController.Instance.Pause(partes[0] == "pause");
         foreach (GameObject objeto in GameObject.scene) objeto.SendMessage("Update");
 
+        if (!gameManager.robobo.activeSelf) return;
         Vector3 p = robobo.transform.position;
         foreach (TocarEsfera esfera in esferas)
         {
             SphereCollider collider = esfera.gameObject.GetComponent<SphereCollider>();
             float dx = p.x - esfera.transform.position.x, dz = p.z - esfera.transform.position.z;
-            if (gameManager.robobo.activeSelf && collider.enabled && dx * dx + dz * dz <= collider.radius * collider.radius)
+            if (collider.enabled && dx * dx + dz * dz <= collider.radius * collider.radius)
                 esfera.gameObject.SendMessage("OnTriggerEnter", robobo);
         }
     }
