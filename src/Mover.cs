@@ -57,7 +57,7 @@ public class Mover : MonoBehaviour
         }
 
         // 57.29578 converts radians to degrees; only the y axis turns.
-        base.transform.localEulerAngles = new Vector3(0, 57.29578f * radianes, 0);
+        transform.localEulerAngles = new Vector3(0, 57.29578f * radianes, 0);
     }
 
     void Update()
@@ -69,10 +69,10 @@ public class Mover : MonoBehaviour
             if (touch.phase == TouchPhase.Moved) //Solo tomamos la pulsación mientras se mueve
             {
                 //Solo desplazamos por el eje vertical y el horizontal
-                base.transform.position = new Vector3(
-                    base.transform.position.x + touch.deltaPosition.x * speedModifier, //Son positivos hacia la derecha (negativos hacia la izquierda)
-                    base.transform.position.y,
-                    base.transform.position.z + touch.deltaPosition.y * speedModifier); //Son positivos hacia arriba (negativos hacia abajo)
+                transform.position = new Vector3(
+                    transform.position.x + touch.deltaPosition.x * speedModifier, //Son positivos hacia la derecha (negativos hacia la izquierda)
+                    transform.position.y,
+                    transform.position.z + touch.deltaPosition.y * speedModifier); //Son positivos hacia arriba (negativos hacia abajo)
 
                 // Small deltas only move the figure, so jitter under the threshold does not turn
                 // it.
