@@ -56,8 +56,8 @@ public class Mover : MonoBehaviour
             radianes = 3.14f;
         }
 
-        // 57.29578 converts radians to degrees; only the y axis turns.
-        transform.localEulerAngles = new Vector3(0, 57.29578f * radianes, 0);
+        // Only the y axis turns.
+        transform.localEulerAngles = new Vector3(0, Mathf.Rad2Deg * radianes, 0);
     }
 
     void Update()
