@@ -57,7 +57,7 @@ public class PruebasJuego
     {
         escena.Paso($"drag {dx} {dy}");
         Assert.Equal(new Vector3(dx * 0.0005f, 0, dy * 0.0005f), robobo.position);
-        Assert.Equal(Mathf.Rad2Deg * radianes, robobo.localEulerAngles.y);
+        Assert.Equal(57.29578f * radianes, robobo.localEulerAngles.y);
     }
 
     [Fact]
